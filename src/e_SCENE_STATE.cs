@@ -1,0 +1,5 @@
+public enum e_SCENE_STATE
+{
+	CarSelection,
+	LevelSelection
+}
