@@ -265,6 +265,7 @@ public class CarSelectionUIHandler : MonoBehaviour {
             else
             {
                 PlayerPrefs.SetInt(StaticVariables.sv_iprefMoneyEarned, PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned) - mi_costOfCar[_index]);
+                _moneyEarned = PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned);
             }
 
             // Buying car 2 to 10 (index 1 to 9) hides that car's watch-video button and clears its

@@ -18,7 +18,7 @@ public class GSConfig : MonoBehaviour
 	public static string ACH_1 = "ACHIEVEMENT_1_ID_PLACEHOLDER";
 	public static string ACH_2 = "ACHIEVEMENT_2_ID_PLACEHOLDER";
 	public static string ACH_3 = "ACHIEVEMENT_3_ID_PLACEHOLDER";
-	public static string ACH_4 = "ACHIEVEMENT_3_ID_PLACEHOLDER";
+	public static string ACH_4 = "ACHIEVEMENT_4_ID_PLACEHOLDER";
 	public static string ACH_5 = "ACHIEVEMENT_5_ID_PLACEHOLDER";
 	public static string[] Ach_all = {};
 
@@ -45,6 +45,8 @@ public class GSConfig : MonoBehaviour
 	void Awake()
 	{
 		obj = this;
+		GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
 	}
 
 	void Start()
@@ -73,6 +75,8 @@ public class GSConfig : MonoBehaviour
 
 	private void OnDisable()
 	{
+		GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
 	}
 
 	#region GPGS Methods

@@ -118,7 +118,7 @@ public class InAppPurchaseManager : MonoBehaviour
                 }
         }else if(purchase.productId == allSkus[7]){
                    
-            PlayerPrefs.SetString(StaticVariables.sv_prefVehiclesBought, "11111111");
+            PlayerPrefs.SetString(StaticVariables.sv_prefVehiclesBought, "1111111111");
             if(Application.loadedLevelName == "CarSelection"){
                 Application.LoadLevel(Application.loadedLevel);
             }
@@ -213,7 +213,7 @@ public class InAppPurchaseManager : MonoBehaviour
                 }
         }else if(purchase.productId == allSkus[7]){
                    
-            PlayerPrefs.SetString(StaticVariables.sv_prefVehiclesBought, "11111111");
+            PlayerPrefs.SetString(StaticVariables.sv_prefVehiclesBought, "1111111111");
             if(Application.loadedLevelName == "CarSelection"){
                     Application.LoadLevel(Application.loadedLevel);
             }

@@ -24,6 +24,7 @@ public class MenuManager_New : MonoBehaviour
 	public GameObject MenuPage;
 	public GameObject StorePage;
 	public GameObject salePage;
+	public GameObject AboutPage;
 	delegate void CallFunction();
 	CallFunction callBack;
 
@@ -158,14 +159,23 @@ public class MenuManager_New : MonoBehaviour
 
 	void SlideOutSettings ()
 	{
+		if(gameConfigs.mee)
+		{
+			PlusButtonsAPIExample.mee.ShoweButtons ();
+		}
+		SettingsButtonHandler._instance.SettingsPanelOut ();
 	}
 
 	public void AboutInfoIn ()
 	{
+		AboutPage.SetActive (true);
+		b_about = true;
 	}
 
 	public void AboutInfoOut ()
 	{
+		AboutPage.SetActive (false);
+		b_about = false;
 	}
 
 	/// <summary>

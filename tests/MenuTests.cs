@@ -27,4 +27,31 @@ public class MenuTests
 		Assert.Equal ("MenuScene", Application.loadedLevelName);
 		Assert.Equal (700, Play.Money);
 	}
+
+	[Fact]
+	public void SettingsOpenAndCloseByEitherButton ()
+	{
+		foreach (string close in new [] { "SettingsClose", "MenuHome" })
+		{
+			var play = new Play ().Run ("wait 0.1", "Settings");
+			Assert.True (play ["SettingsPage"].activeSelf);
+			Assert.Equal (e_MenuState.Settings, StaticVariables.enum_MenuState);
+			Assert.False (play ["PlusButtons"].activeSelf);
+			play.Run (close, "wait 1.5");
+			Assert.False (play ["SettingsPage"].activeSelf);
+			Assert.Equal (e_MenuState.Menu, StaticVariables.enum_MenuState);
+			Assert.True (play ["PlusButtons"].activeSelf);
+		}
+	}
+
+	[Fact]
+	public void AboutTogglesItsPage ()
+	{
+		var play = new Play ().Run ("wait 0.1", "About");
+		Assert.True (play ["AboutPage"].activeSelf);
+		Assert.True (MenuManager_New.staticscript.b_about);
+		play.Run ("About");
+		Assert.False (play ["AboutPage"].activeSelf);
+		Assert.False (MenuManager_New.staticscript.b_about);
+	}
 }
