@@ -164,6 +164,7 @@ public class CarSelectionUIHandler : MonoBehaviour {
         _moneyEarned = PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned);
 
         UpdateMoneyText();
+		StartCoroutine (UiAllIn (0.5f));
 
 		if (SoundManager.staticscript != null) {
 			SoundManager.staticscript.CarSelectionPage ();

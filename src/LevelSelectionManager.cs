@@ -45,6 +45,7 @@ public class LevelSelectionManager : MonoBehaviour
     public GameObject mg_levelSelectionParent;
 
     public bool mb_userLevelSwipe;
+    private int mi_levelShown;
     public Image mImg_badge;
     public Sprite sprite_bronze;
     public Sprite sprite_silver;
@@ -145,6 +146,13 @@ public class LevelSelectionManager : MonoBehaviour
 		{
 			WebViewExit._instance.ShowExit();
 		}
+		// A swipe to another level shows that level's medal.
+		if(mi_levelShown != SwipeControl.mee.currentValue)
+		{
+			mi_levelShown = SwipeControl.mee.currentValue;
+			mb_userLevelSwipe = true;
+			MedalDisplay();
+		}
 	}
 
 	public void UpdateMoneyText() {
@@ -165,7 +173,7 @@ public class LevelSelectionManager : MonoBehaviour
 
 		//Game layer root tween
 		iTween.ScaleTo (mg_levelSelectionParent, iTween.Hash ("Scale", Vector3.one, "Time", 1, "easetype", iTween.EaseType.easeOutBack, "OnComplete", "StateSet", "OnCompleteTarget", gameObject));
-
+		ButtonUnlockAnim ();
 	}
 	public void UiAllOut() {
 		print ("out");
@@ -357,6 +365,9 @@ public class LevelSelectionManager : MonoBehaviour
 	void Fade(float _fromvalue, float _toValue) {
 		iTween.ValueTo (gameObject, iTween.Hash ("from", _fromvalue, "to", _toValue, "time", 0.35f, "delay", 0.12f, "onupdatetarget", gameObject, "onupdate", "FadeValue", "easeType", iTween.EaseType.linear));
 
+	}
+	void FadeValue(float _value) {
+		mImg_storeAlpha.color = new Color (mImg_storeAlpha.color.r, mImg_storeAlpha.color.g, mImg_storeAlpha.color.b, _value);
 	}
 
 	public void StoreIn() {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -9,6 +10,10 @@ using Xunit;
 public class Play
 {
 	public readonly StringWriter Log = new StringWriter ();
+
+	public static readonly string[] VideoKeys = { StaticVariables.sv_videoCount, StaticVariables.sv_videoCount2, StaticVariables.sv_videoCount3,
+		StaticVariables.sv_videoCount4, StaticVariables.sv_videoCount5, StaticVariables.sv_videoCount6, StaticVariables.sv_videoCount7,
+		StaticVariables.sv_videoCount8, StaticVariables.sv_videoCount9 };
 
 	public Play (string scene = "MenuScene")
 	{
@@ -31,5 +36,33 @@ public class Play
 
 	public int Count (string text) => Log.ToString ().Split (text).Length - 1;
 
+	public string Text (string name) => this [name].GetComponent<Text> ()?.text ?? this [name].GetComponent<TextMesh> ().text;
+
+	public Image Image (string name) => this [name].GetComponent<Image> ();
+
+	public string At (string name) => this [name].transform.localPosition.ToString ();
+
+	public float Z => this ["PlayerCar"].transform.position.z;
+
+	public static string Scene => Application.loadedLevelName;
+
 	public static int Money => PlayerPrefs.GetInt (StaticVariables.sv_iprefMoneyEarned);
+
+	// The menu stores its defaults, then the player goes on to the cars.
+	public static Play Cars (int money = 0)
+	{
+		var play = new Play ().Run ("wait 0.1");
+		PlayerPrefs.SetInt (StaticVariables.sv_iprefMoneyEarned, money);
+		return play.Run ("Play", "wait 2");
+	}
+
+	public static Play Levels (int levels = 1, string owned = "100000000000000")
+	{
+		var play = new Play ().Run ("wait 0.1");
+		PlayerPrefs.SetInt (StaticVariables.sv_iprefLevels, levels);
+		PlayerPrefs.SetString (StaticVariables.sv_LevelSelectionArray, owned);
+		return play.Run ("Play", "wait 0.1", "CarSelect", "wait 0.1");
+	}
+
+	public static Play InLevel () => Levels ().Run ("tap Level_1", "wait 3");
 }

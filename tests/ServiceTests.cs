@@ -27,4 +27,30 @@ public class ServiceTests
 		Assert.Equal (4, ids.Distinct ().Count (id => play.Said ("achievement unlocked " + id)));
 		Assert.False (play.Said ("achievement unlocked " + GSConfig.ACH_5));
 	}
+
+	[Fact]
+	public void PurchasesStartWithTheStoreAndPaidAnswersGrantTheirProducts ()
+	{
+		var play = new Play ().Run ("wait 4");
+		Assert.Equal ("1|2|3", PlayerPrefs.GetString (InAppPurchaseManager.pricesArrayKey));
+		Assert.True (play.Said ("billingSupportedEvent"));
+		Assert.False (play.Said ("Billing: inventory asked"));
+		play.Run ("wait 2");
+		Assert.True (play.Said ("Billing: inventory asked"));
+
+		string[] skus = InAppPurchaseManager.allSkus;
+		for (int i = 0; i <= 6; i++)
+			GoogleIABManager.purchaseSucceeded (new GooglePurchase { productId = skus [i] });
+		GoogleIABManager.consumePurchaseSucceeded (new GooglePurchase { productId = skus [7] });
+		GoogleIABManager.purchaseSucceeded (new GooglePurchase { productId = "unknown" });
+		Assert.Equal ("true", PlayerPrefs.GetString (gameConfigs.NoAdsDone));
+		Assert.Equal (330000, Play.Money);
+		Assert.Equal (15, PlayerPrefs.GetInt (StaticVariables.sv_iprefLevels));
+		Assert.Equal ("111111111111111", PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray));
+		Assert.Equal ("1111111111", PlayerPrefs.GetString (StaticVariables.sv_prefVehiclesBought));
+		play.Run ("Play", "wait 0.1", "CarBack", "wait 3");
+		Assert.True (play.Said ("unknown is not owned"));
+		Assert.Equal ("MenuScene", Play.Scene);
+		Assert.Equal (1, play.Count ("interstitial ad shown"));
+	}
 }

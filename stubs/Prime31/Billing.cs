@@ -1,6 +1,6 @@
 // Stand-in for Prime31's Google Play billing plug-in (a billing service): the store answers
-// unpaid. Each event is raised by the public method named after it, which is how the store
-// answers; only a test calls the success ones itself.
+// unpaid, in the next frame. Each event is raised by the public method named after it, which is
+// how the store answers; only a test calls the success ones itself.
 using UnityEngine;
 
 public class GooglePurchase
@@ -15,17 +15,17 @@ public class GoogleSkuInfo
 
 public static class GoogleIAB
 {
-	public static void init (string publicKey) { GoogleIABManager.billingSupported (); }
+	public static void init (string publicKey) { Engine.answers.Add (GoogleIABManager.billingSupported); }
 
 	public static void queryInventory (string[] skus)
 	{
 		Debug.Log ("Billing: inventory asked, nothing owned");
-		GoogleIABManager.queryInventorySucceeded (new List<GooglePurchase> (), new List<GoogleSkuInfo> ());
+		Engine.answers.Add (() => GoogleIABManager.queryInventorySucceeded (new List<GooglePurchase> (), new List<GoogleSkuInfo> ()));
 	}
 
-	public static void purchaseProduct (string sku) { GoogleIABManager.purchaseFailed ("Billing: " + sku + " not paid", 1); }
+	public static void purchaseProduct (string sku) { Engine.answers.Add (() => GoogleIABManager.purchaseFailed ("Billing: " + sku + " not paid", 1)); }
 
-	public static void consumeProduct (string sku) { GoogleIABManager.consumePurchaseFailed ("Billing: " + sku + " is not owned"); }
+	public static void consumeProduct (string sku) { Engine.answers.Add (() => GoogleIABManager.consumePurchaseFailed ("Billing: " + sku + " is not owned")); }
 }
 
 public static class GoogleIABManager

@@ -1,5 +1,5 @@
 // Stand-in for the Unity player loop, for the host program: it builds scenes, runs frames
-// (Start, Update, Invoke, coroutines, in that order), loads scenes at the end of a frame and
+// (Start, Update, Invoke, services' answers, coroutines, in that order), loads scenes at the end of a frame and
 // resets the world. Exceptions in the game's code are logged and the frame goes on, as in Unity.
 using System.Collections;
 using System.Reflection;
@@ -20,6 +20,8 @@ namespace UnityEngine
 		internal static List<GameObject> objects = new List<GameObject> ();
 		internal static List<(double due, MonoBehaviour owner, string method)> invokes = new List<(double, MonoBehaviour, string)> ();
 		static List<Routine> routines = new List<Routine> ();
+		// What outside services answer, in the next frame.
+		internal static List<Action> answers = new List<Action> ();
 		static List<(string name, Action build)> scenes = new List<(string, Action)> ();
 		internal static double now;
 		internal static float delta;
@@ -40,6 +42,7 @@ namespace UnityEngine
 					Object.Destroy (g);
 			invokes.Clear ();
 			routines.Clear ();
+			answers.Clear ();
 			scenes.Clear ();
 			now = frame = 0;
 			scene = pending = null;
@@ -106,6 +109,12 @@ namespace UnityEngine
 				invokes.Remove (job);
 				if (job.owner)
 					Call (job.owner, job.method);
+			}
+			while (answers.Count > 0)
+			{
+				var answer = answers [0];
+				answers.RemoveAt (0);
+				answer ();
 			}
 			foreach (var r in routines.ToList ())
 				if (r.frame < frame && now >= r.until - 1e-4)
