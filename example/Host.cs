@@ -78,7 +78,7 @@ public static class Host
 
 	public static GameObject Find (string name) { return Engine.Objects.FirstOrDefault (g => g.name == name); }
 
-	public static MonoBehaviour Live (Type type) { return Engine.Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.GetComponents<MonoBehaviour> ()).FirstOrDefault (type.IsInstanceOfType); }
+	static MonoBehaviour Live (Type type) { return Engine.Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.GetComponents<MonoBehaviour> ()).FirstOrDefault (type.IsInstanceOfType); }
 
 	static float Number (string text) { return float.Parse (text, CultureInfo.InvariantCulture); }
 
@@ -190,6 +190,7 @@ public static class Host
 		var menu = WithInput (New ("MenuManager").AddComponent<MenuManager_New> ());
 		menu.MenuPage = New ("MenuPage", null, false);
 		menu.salePage = New ("SalePage", null, false);
+		menu.AboutPage = New ("AboutPage", null, false);
 		menu.script_dailyBonus = Add<SlideUI> ("DailyBonus");
 		menu.script_dailyBonus.transform.localPosition = new Vector3 (0, 1000, 0);
 		Wire (menu);

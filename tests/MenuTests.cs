@@ -68,7 +68,9 @@ public class MenuTests
 	[Fact]
 	public void AboutTogglesItsPage ()
 	{
-		var play = new Play ().Run ("wait 0.1", "About");
+		var play = new Play ().Run ("wait 0.1");
+		Assert.False (play ["AboutPage"].activeSelf);
+		play.Run ("About");
 		Assert.True (play ["AboutPage"].activeSelf);
 		Assert.True (MenuManager_New.staticscript.b_about);
 		play.Run ("About");
