@@ -92,7 +92,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public override string name { get { return gameObject.name; } }
 
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 		public T[] GetComponents<T> () { return gameObject.GetComponents<T> (); }
