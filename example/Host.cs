@@ -37,6 +37,7 @@ public static class Host
 		int frames = 1;
 		try
 		{
+			Engine.StartPending ();
 			switch (w [0])
 			{
 			case "call":
@@ -115,14 +116,20 @@ public static class Host
 			var mesh = g.GetComponent<TextMesh> ();
 			var image = g.GetComponent<Image> ();
 			var sprite = g.GetComponent<SpriteRenderer> ();
+			var collider = g.GetComponent<BoxCollider> ();
+			var renderer = g.GetComponent<Renderer> ();
 			if (text != null)
 				line += " \"" + text.text + "\"";
 			if (mesh != null)
 				line += " \"" + mesh.text + "\" colour " + mesh.color;
 			if (image != null)
-				line += " fill " + image.fillAmount + " colour " + image.color;
+				line += " fill " + image.fillAmount + " colour " + image.color + (image.sprite != null ? " sprite " + image.sprite.name : "");
 			if (sprite != null)
 				line += " colour " + sprite.color;
+			if (collider != null)
+				line += " collider " + (collider.enabled ? "on" : "off");
+			if (renderer != null)
+				line += " texture offset " + renderer.material.mainTextureOffset;
 			if (g.transform.localPosition.ToString () != Vector3.zero.ToString ())
 				line += " at " + g.transform.localPosition;
 			if (g.transform.localScale.ToString () != Vector3.one.ToString ())
@@ -142,15 +149,15 @@ public static class Host
 	static T Add<T> (string name, GameObject parent = null) where T : Component { return New (name, parent).AddComponent<T> (); }
 
 	// Gives each object or component field still empty an object of the field's name; sliding
-	// UI starts off screen.
-	static T Wire<T> (T c) where T : Component
+	// UI starts off screen where the game slides it in.
+	static T Wire<T> (T c, bool slidIn = true) where T : Component
 	{
 		foreach (FieldInfo f in c.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance))
 			if (f.GetValue (c) == null && (f.FieldType == typeof (GameObject) || f.FieldType.IsSubclassOf (typeof (Component))))
 			{
 				GameObject g = New (f.Name);
 				f.SetValue (c, f.FieldType == typeof (GameObject) ? g : g.AddComponent (f.FieldType));
-				if (f.FieldType == typeof (SlideUI))
+				if (f.FieldType == typeof (SlideUI) && slidIn)
 					g.transform.localPosition = new Vector3 (0, -1000, 0);
 			}
 		return c;
@@ -272,7 +279,7 @@ public static class Host
 		levels.PriceTexts = new Text [0];
 		levels.script_store = Add<SlideUI> ("script_store");
 		levels.script_store.transform.localPosition = new Vector3 (0, 1000, 0);
-		Wire (levels).mImg_storeAlpha.color = Clear;
+		Wire (levels, false).mImg_storeAlpha.color = Clear;
 		levels.mImg_closeStore.transform.localScale = Vector3.zero;
 		Add<SwipeControl> ("SwipeControl").maxValue = 14;
 	}

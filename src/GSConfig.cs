@@ -175,11 +175,11 @@ public class GSConfig : MonoBehaviour
 		// defaulting to 1 when unset. For example, 500, 20 and 3 give "500_20_3". On a conflict
 		// the most recently modified snapshot wins.
 		string plainText = PlayerPrefs.GetInt ("bestDistance", 1)+"_"+
-			PlayerPrefs.GetInt ("totalCoins", 1)+"_"+PlayerPrefs.GetInt("totalGems",1);
+			PlayerPrefs.GetInt (StaticVariables.sv_iprefMoneyEarned, 1)+"_"+PlayerPrefs.GetInt("totalGems",1);
 		byte[] fakeData = System.Text.Encoding.UTF8.GetBytes(plainText);
 
 		PlayGameServices.saveSnapshot ("trainsimSavedKey", true, fakeData , 
-			PlayerPrefs.GetInt("bestDistance", 1) +" Best Distance, "+PlayerPrefs.GetInt("totalCoins", 1) + 
+			PlayerPrefs.GetInt("bestDistance", 1) +" Best Distance, "+PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned, 1) + 
 			" Coins, "+PlayerPrefs.GetInt("totalGems", 1) + " Total Gems", GPGSnapshotConflictPolicy.MostRecentlyModified);
 	}
 

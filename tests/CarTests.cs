@@ -13,9 +13,7 @@ public class CarTests
 	[Fact]
 	public void BrowsingShowsEachCarsBarsAndCountsItsPriceUp ()
 	{
-		var play = Play.Cars ();
-		Bars (play, 0.1f, 0.125f, 0.25f);
-		play.Run ("NextCar", "wait 0.6");
+		var play = new Play ().Run ("wait 0.1", "Play", "NextCar", "wait 0.6");
 		Assert.Equal (e_MenuState.None, StaticVariables.enum_MenuState);
 		Assert.False (play ["ChangeGroup"].activeSelf);
 		play.Run ("wait 0.5");
@@ -29,6 +27,8 @@ public class CarTests
 		play.Run ("PrevCar", "wait 1");
 		Assert.False (play ["Btn_Prev"].activeSelf);
 		Assert.True (play ["script_select"].activeSelf);
+		play.Run ("wait 1");
+		Bars (play, 0.1f, 0.125f, 0.25f);
 	}
 
 	[Fact]

@@ -47,14 +47,35 @@ public class GameTests
 	}
 
 	[Fact]
-	public void LevelWinSlidesInItsButtonsAndBadgesAndFades ()
+	public void LevelWinStopsTheCarBringsItsScreenKeepsTheStarsAndOpensTheNextLevel ()
 	{
-		var play = Play.InLevel ().Run ("call LevelWinTween.SlideInPanel 0.5", "call LevelWinTween.Badge 2 0.5", "call LevelWinTween.Fade 0 0.75", "wait 2");
+		var play = Play.InLevel ().Run ("call GameManager.LevelWin 2");
+		float z = play.Z;
+		play.Run ("wait 2");
+		Assert.Equal (z, play.Z);
 		var win = LevelWinTween.staticscript;
 		AllIn (win.script_Panel, win.script_next, win.script_home, win.script_retry);
 		Assert.Equal (new [] { 1f, 1f, 0f }, new [] { win.mg_bronze, win.mg_silver, win.mg_gold }.Select (g => g.transform.localScale.x));
 		Assert.Equal (0.75f, play.Image ("LevelWin").color.a);
 		Assert.Equal (e_MenuState.LevelWin, StaticVariables.enum_MenuState);
+		Assert.Equal (2, PlayerPrefs.GetInt (StaticVariables._levelStarsData + 1));
+		Assert.Equal ("110000000000000", PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray));
+		Assert.Equal (2, PlayerPrefs.GetInt (StaticVariables.sv_iprefLevels));
+		Assert.True (play.Said ("achievement unlocked " + GSConfig.ACH_1));
+	}
+
+	[Fact]
+	public void AReplayKeepsTheBestStarsAndTheLastLevelOpensNothingPastTheList ()
+	{
+		Play.InLevel ().Win (2).Run ("tap Level_1", "wait 3", "call GameManager.LevelWin 1");
+		Assert.Equal (2, PlayerPrefs.GetInt (StaticVariables._levelStarsData + 1));
+
+		var play = Play.Levels (15, "111111111111111").Run ("tap Level_1", "wait 3");
+		StaticVariables.sv_ilevelSelected = 15;
+		play.Run ("call GameManager.LevelWin 3");
+		Assert.Equal ("111111111111111", PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray));
+		Assert.Equal (15, PlayerPrefs.GetInt (StaticVariables.sv_iprefLevels));
+		Assert.Equal (3, PlayerPrefs.GetInt (StaticVariables._levelStarsData + 15));
 	}
 
 	[Fact]

@@ -25,9 +25,9 @@ public class LevelTests
 	[Fact]
 	public void SwipeAndSelectLoadsTheShownLevelOnlyWhenUnlocked ()
 	{
-		Play.Levels ().Run ("swipe -300", "LevelSelect", "wait 0.1");
+		var play = Play.InLevel ().Run ("Next", "wait 3", "swipe -300", "LevelSelect", "wait 0.1");
 		Assert.Equal ("LevelSelection", Play.Scene);
-		Play.Levels (2).Run ("swipe -300", "LevelSelect", "wait 0.1");
+		play.Run ("tap Level_1", "wait 3").Win (1).Run ("swipe -300", "LevelSelect", "wait 0.1");
 		Assert.Equal ("LoadScene", Play.Scene);
 		Assert.Equal (2, StaticVariables.sv_ilevelSelected);
 	}
@@ -35,13 +35,10 @@ public class LevelTests
 	[Fact]
 	public void EachLevelShowsTheMedalOfItsStars ()
 	{
-		var play = Play.Levels ();
-		PlayerPrefs.SetInt (StaticVariables._levelStarsData + 1, 2);
-		PlayerPrefs.SetInt (StaticVariables._levelStarsData + 2, 3);
-		PlayerPrefs.SetInt (StaticVariables._levelStarsData + 3, 1);
+		var play = Play.InLevel ().Win (2).Select (2).Win (3).Select (3).Win (1);
 		foreach (string medal in new [] { "silver", "gold", "bronze", null })
 		{
-			play.Run (medal == "silver" ? "wait 3" : "swipe -300", "wait 1.1");
+			play.Run (medal == "silver" ? "wait 2" : "swipe -300", "wait 1.1");
 			var badge = play.Image ("Badge");
 			Assert.Equal (medal == null ? 0 : 1, badge.transform.localScale.x);
 			if (medal != null)
@@ -115,10 +112,10 @@ public class LevelTests
 	[Fact]
 	public void LevelStartsWithItsDataAndTheCarDriving ()
 	{
-		var play = Play.Levels (3, "111000000000000").Run ("swipe -300", "swipe -300", "LevelSelect", "wait 3");
-		Assert.True (play ["LevelData_3"].activeSelf);
+		var play = Play.InLevel ().Win (1).Select (2);
+		Assert.True (play ["LevelData_2"].activeSelf);
 		Assert.False (play ["LevelData_1"].activeSelf);
-		Assert.Same (play ["LevelData_3"], GameManager.staticscript.mg_levelData);
+		Assert.Same (play ["LevelData_2"], GameManager.staticscript.mg_levelData);
 		float z = play.Z;
 		play.Run ("wait 0.5");
 		Assert.True (play.Z > z);

@@ -65,4 +65,10 @@ public class Play
 	}
 
 	public static Play InLevel () => Levels ().Run ("tap Level_1", "wait 3");
+
+	// The level's finish reached with these stars, then back to the level screen.
+	public Play Win (int stars) => Run ("call GameManager.LevelWin " + stars, "wait 2", "Next", "wait 3");
+
+	// Swipes from level 1 to this level and plays it.
+	public Play Select (int level) => Run (Enumerable.Repeat ("swipe -300", level - 1).Concat (new [] { "LevelSelect", "wait 3" }).ToArray ());
 }

@@ -16,10 +16,10 @@ public class ServiceTests
 		Assert.True (GSConfig.isSignG);
 		Assert.Equal (18, GSConfig.objCollectList [17]);
 
-		play.Run ("call GSConfig.ShowAchievements", "call GSConfig.ShowLeaderBoard", "call GSConfig.SaveMyDataSavedGames", "call GSConfig.ShowSavedGames");
+		play.Run ("call MenuManager_New.AddCoins 700", "call GSConfig.ShowAchievements", "call GSConfig.ShowLeaderBoard", "call GSConfig.SaveMyDataSavedGames", "call GSConfig.ShowSavedGames");
 		Assert.True (play.Said ("Play Games: shows the achievements"));
 		Assert.True (play.Said ("Play Games: shows leaderboard " + GSConfig.LeaderBoardID));
-		Assert.True (play.Said ("trainsimSavedKey holds 1_1_1"));
+		Assert.True (play.Said ("trainsimSavedKey holds 1_700_1"));
 
 		PlayerPrefs.SetInt (StaticVariables.sv_iprefLevels, 10);
 		play.Run ("call GSConfig.CheckAchievments");

@@ -95,12 +95,7 @@ namespace UnityEngine
 					pending = loading.scene;
 				loading.progress = Math.Min (0.9f, loading.progress + 0.3f);
 			}
-			foreach (var m in Live ().Where (m => !m.started))
-				if (m.on)
-				{
-					m.started = true;
-					Call (m, "Start");
-				}
+			StartPending ();
 			foreach (var m in Live ().Where (m => m.started))
 				if (m.on)
 					Call (m, "Update");
@@ -127,6 +122,17 @@ namespace UnityEngine
 				pending = null;
 				Load (next);
 			}
+		}
+
+		// Start for each live script that has not had it; input reaches a new scene after these.
+		public static void StartPending ()
+		{
+			foreach (var m in Live ().Where (m => !m.started))
+				if (m.on)
+				{
+					m.started = true;
+					Call (m, "Start");
+				}
 		}
 
 		static List<MonoBehaviour> Live () { return objects.SelectMany (g => g.components).OfType<MonoBehaviour> ().Where (m => m.on).ToList (); }

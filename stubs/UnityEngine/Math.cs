@@ -9,6 +9,8 @@ namespace UnityEngine
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
+
+		public override string ToString () { return FormattableString.Invariant ($"({x:0.##}, {y:0.##})"); }
 	}
 
 	public struct Vector3

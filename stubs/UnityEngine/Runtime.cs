@@ -66,6 +66,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
+		public static int Max (int a, int b) { return Math.Max (a, b); }
 	}
 
 	public class HeaderAttribute : Attribute
