@@ -227,8 +227,8 @@ public class CarSelectionUIHandler : MonoBehaviour {
 		}
 		iTween.ValueTo (this.gameObject , iTween.Hash ("from", _index == 0 ? 0 : mi_costOfCar[t_index - 1] , "to", mi_costOfCar[_index] ,"time" ,0.5f, "delay", .12f, "onupdatetarget", this.gameObject, "onupdate", "CostShow", "easeType", iTween.EaseType.linear));
 	}
-	void CostShow(int _value){
-		mtext_carCost.text = _value.ToString ();
+	void CostShow(float _value){
+		mtext_carCost.text = ((int)_value).ToString ();
 	}
 	public bool CarUnlockCheck(int _index){
 		
