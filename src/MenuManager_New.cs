@@ -273,7 +273,7 @@ public class MenuManager_New : MonoBehaviour
 		}
 		if (!PlayerPrefs.HasKey (StaticVariables.sv_videoCount5)) 
 		{
-			PlayerPrefs.SetInt (StaticVariables.sv_videoCount5, 7);
+			PlayerPrefs.SetInt (StaticVariables.sv_videoCount5, 6);
 		}
 		if (!PlayerPrefs.HasKey (StaticVariables.sv_videoCount6)) 
 		{

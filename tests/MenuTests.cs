@@ -14,7 +14,7 @@ public class MenuTests
 		Assert.Equal (0, Play.Money);
 		Assert.Equal ("1000000000", PlayerPrefs.GetString (StaticVariables.sv_prefVehiclesBought));
 		Assert.Equal ("100000000000000", PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionArray));
-		Assert.Equal (new [] { 2, 3, 4, 5, 7, 7, 8, 9, 10 }, Play.VideoKeys.Select (key => PlayerPrefs.GetInt (key)));
+		Assert.Equal (new [] { 2, 3, 4, 5, 6, 7, 8, 9, 10 }, Play.VideoKeys.Select (key => PlayerPrefs.GetInt (key)));
 		Assert.Equal ("false", PlayerPrefs.GetString (StaticVariables.sv_shareBtn1));
 		Assert.Equal ("false", PlayerPrefs.GetString (StaticVariables.sv_shareBtn2));
 		Assert.Equal (25, PlayerPrefs.GetString (StaticVariables.sv_LevelSelectionWatchVideoArray).Split (',').Length);
