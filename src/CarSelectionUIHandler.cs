@@ -184,14 +184,14 @@ public class CarSelectionUIHandler : MonoBehaviour {
 
 	public IEnumerator UiAllIn(float _delay){
 		yield return new WaitForSeconds(_delay);
-		script_Title.SetSlideValue (1, .15f,(Vector3)mv_titlePosi);
+		script_Title.SetSlideValue (1, .15f,mv_titlePosi);
 
-		script_back.SetSlideValue (1, .45f, (Vector3)mv_backPosi);
-		script_watchVideo.SetSlideValue(1,.45f,(Vector3)watchVideoPos);
-		script_UnlockCars.SetSlideValue(1,.45f,(Vector3)mv_UnlockCarsPosi);
-		script_more.SetSlideValue (1, .6f, (Vector3)mv_morePosi);
-		script_select.SetSlideValue (1, .6f, (Vector3)mv_selectPosi);
-		script_carInfoPanel.SetSlideValue (1, .9f, (Vector3)mv_carInfoPanelPosi);
+		script_back.SetSlideValue (1, .45f, mv_backPosi);
+		script_watchVideo.SetSlideValue(1,.45f,watchVideoPos);
+		script_UnlockCars.SetSlideValue(1,.45f,mv_UnlockCarsPosi);
+		script_more.SetSlideValue (1, .6f, mv_morePosi);
+		script_select.SetSlideValue (1, .6f, mv_selectPosi);
+		script_carInfoPanel.SetSlideValue (1, .9f, mv_carInfoPanelPosi);
 		ButtonUnlockAnim ();
 	}
 
@@ -371,10 +371,10 @@ public class CarSelectionUIHandler : MonoBehaviour {
 		Fade (0f,1f);
 		// The store slides in instantly, its close button scales up after 0.75 s, and the backdrop
 		// captures raycasts while the store is open.
-		script_store.SetSlideValue (1, 0, (Vector3)mv_store);
+		script_store.SetSlideValue (1, 0, mv_store);
 		iTween.ScaleTo(mImg_closeStore.gameObject , iTween.Hash("Scale" , Vector3.one , "Time" , 1 , "delay" , .75f , "easetype" , iTween.EaseType.easeOutElastic));
 		mImg_storeAlpha.raycastTarget = true;
-		script_storeItems.SetSlideValue(1 , 0.5f , (Vector3)mv_storeItems);
+		script_storeItems.SetSlideValue(1 , 0.5f , mv_storeItems);
 	}
 	public void StoreOut(){
 		Fade (0.75f,0f);
