@@ -212,20 +212,14 @@ public class CarSelectionUIHandler : MonoBehaviour {
 
 	/// <summary>
 	/// The displayed cost counts up from the previous car's price to this car's price. For index 0
-	/// it counts from 0, and t_index keeps the lookup from using element -1.
+	/// it counts from 0.
 	/// </summary>
 	public void CarCost(int _index){
-		int t_index = 0;
-		if(_index == 0)
-			t_index = 1;
-		else
-			t_index = _index;
-		
 		// An owned car shows the select button instead of a price, so the count-up is skipped.
 		if (CarUnlockCheck (_index)) {
 			return;
 		}
-		iTween.ValueTo (this.gameObject , iTween.Hash ("from", _index == 0 ? 0 : mi_costOfCar[t_index - 1] , "to", mi_costOfCar[_index] ,"time" ,0.5f, "delay", .12f, "onupdatetarget", this.gameObject, "onupdate", "CostShow", "easeType", iTween.EaseType.linear));
+		iTween.ValueTo (this.gameObject , iTween.Hash ("from", _index == 0 ? 0 : mi_costOfCar[_index - 1] , "to", mi_costOfCar[_index] ,"time" ,0.5f, "delay", .12f, "onupdatetarget", this.gameObject, "onupdate", "CostShow", "easeType", iTween.EaseType.linear));
 	}
 	void CostShow(float _value){
 		mtext_carCost.text = ((int)_value).ToString ();
