@@ -243,13 +243,13 @@ public class CarSelectionUIHandler : MonoBehaviour {
 	}
 
 	public void BuyVehicle(int _index){
-		char[] volunlock = _stringVehicleBought.ToCharArray();
+		char[] t_vehiclesBought = _stringVehicleBought.ToCharArray();
         Debug.Log("index ::" + _index);
 		// A car is granted either when the player has enough money or when the video-unlock flag
 		// is set. Only a money purchase deducts the cost.
 		if(mi_costOfCar[_index] <= _moneyEarned || VehicleVideoManager.videounlock){
-			volunlock[_index] = '1';
-			string _newBoughtString = new string(volunlock);
+			t_vehiclesBought[_index] = '1';
+			string _newBoughtString = new string(t_vehiclesBought);
 			PlayerPrefs.SetString (StaticVariables.sv_prefVehiclesBought , _newBoughtString);
             Debug.Log("count:::" + _index);
 
@@ -323,17 +323,17 @@ public class CarSelectionUIHandler : MonoBehaviour {
             Application.LoadLevel("Store");
         }
 
-        bool t_LBought = true;
+        bool t_allBought = true;
 
-        for (int i = 0; i < volunlock.Length; i++)
+        for (int i = 0; i < t_vehiclesBought.Length; i++)
         {
-            if (volunlock [i] != '1') {
-                t_LBought = false;
+            if (t_vehiclesBought [i] != '1') {
+                t_allBought = false;
 
             }
             // The last-car achievement is triggered whenever the final character is '1', including
             // when that car was bought earlier.
-            if (volunlock [volunlock.Length - 1] == '1') {
+            if (t_vehiclesBought [t_vehiclesBought.Length - 1] == '1') {
 
                 AchievementHandler.staticscript.LastCarBought ();
 
@@ -341,7 +341,7 @@ public class CarSelectionUIHandler : MonoBehaviour {
 
         }
         // The all-cars achievement fires only if every character is '1'.
-        if (t_LBought) {
+        if (t_allBought) {
             AchievementHandler.staticscript.AllCarsBought ();
         }
 
