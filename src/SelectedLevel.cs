@@ -9,7 +9,7 @@ public class SelectedLevel : MonoBehaviour
 
 	private Transform selectBtn;
 
-	private string Temporary;
+	private string LevelsUnlocked;
 
 	public GameObject VideoButton;
 
@@ -27,17 +27,17 @@ public class SelectedLevel : MonoBehaviour
 
 	public void ValidationOfUnlock()
 	{
-		string[] array = base.gameObject.name.Split('_');
-		CurrentLevel = int.Parse(array[1]);
-		iTween.ScaleFrom(base.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.5f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutBack));
-		Temporary = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray);
+		string[] nameParts = gameObject.name.Split('_');
+		CurrentLevel = int.Parse(nameParts[1]);
+		iTween.ScaleFrom(gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.5f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutBack));
+		LevelsUnlocked = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray);
 		print(" temp " + PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray));
-		char c = Temporary[CurrentLevel - 1];
+		char c = LevelsUnlocked[CurrentLevel - 1];
 		print("temporary " + c);
 		if (c == '1')
 		{
 			VideoButton.SetActive(false);
-			base.gameObject.GetComponent<BoxCollider>().enabled = true;
+			gameObject.GetComponent<BoxCollider>().enabled = true;
 			if (CurrentLevel >= PlayerPrefs.GetInt(StaticVariables.sv_iprefLevels))
 			{
 				PlayerPrefs.SetInt(StaticVariables.sv_iprefLevels, CurrentLevel);
@@ -45,7 +45,7 @@ public class SelectedLevel : MonoBehaviour
 		}
 		else
 		{
-			base.gameObject.GetComponent<BoxCollider>().enabled = false;
+			gameObject.GetComponent<BoxCollider>().enabled = false;
 			selectBtn.gameObject.GetComponent<SpriteRenderer>().color = new Color(0f, 0f, 0f, 0f);
 			selectBtn.GetChild(0).GetComponent<TextMesh>().color = new Color(0.5f, 0.5f, 0.5f, 1f);
 		}
@@ -57,7 +57,7 @@ public class SelectedLevel : MonoBehaviour
 
 	private void Awake()
 	{
-		selectBtn = base.gameObject.transform.GetChild(0);
+		selectBtn = gameObject.transform.GetChild(0);
 	}
 
 	private void Start()
