@@ -176,9 +176,9 @@ public class GSConfig : MonoBehaviour
 		// the most recently modified snapshot wins.
 		string plainText = PlayerPrefs.GetInt ("bestDistance", 1)+"_"+
 			PlayerPrefs.GetInt (StaticVariables.sv_iprefMoneyEarned, 1)+"_"+PlayerPrefs.GetInt("totalGems",1);
-		byte[] fakeData = System.Text.Encoding.UTF8.GetBytes(plainText);
+		byte[] snapshotData = System.Text.Encoding.UTF8.GetBytes(plainText);
 
-		PlayGameServices.saveSnapshot ("trainsimSavedKey", true, fakeData , 
+		PlayGameServices.saveSnapshot ("trainsimSavedKey", true, snapshotData , 
 			PlayerPrefs.GetInt("bestDistance", 1) +" Best Distance, "+PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned, 1) + 
 			" Coins, "+PlayerPrefs.GetInt("totalGems", 1) + " Total Gems", GPGSnapshotConflictPolicy.MostRecentlyModified);
 	}
